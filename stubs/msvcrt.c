@@ -1,7 +1,7 @@
 /* Stand-in for msvcrt.dll, the Microsoft C runtime that InstallFilters calls on Windows: only the members that
  * the module calls. Built by the InstallFilters build into libmsvcrt.so beside the assembly.
  * The module keeps native pointers in 32-bit ints, as under the x86 CRT, so `new` hands out blocks that lie
- * below 2 GB: each one is mapped on its own at the lowest free address from LOW_START on. */
+ * below 2 GB: each one is mapped on its own at the next free address after the last, going round at LOW_END. */
 #define _GNU_SOURCE
 #include <stdint.h>
 #include <stdio.h>
