@@ -23,7 +23,7 @@ public class ModuleTests
 		Assert.True(Module1.IsCleanupPending());
 		Assert.False(Module1.NativeInitialized);
 		Assert.False(Module1.NativeStartupOwned);
-		Assert.Equal(0, (int)Module1.__native_startup_state);
+		Assert.Equal(__enative_startup_state.__uninitialized, Module1.__native_startup_state);
 		Assert.Equal(0u, Module1.ExitListSize);
 		Assert.Equal(0, Module1.ModuleRefCount);
 

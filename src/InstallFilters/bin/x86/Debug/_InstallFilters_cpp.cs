@@ -236,91 +236,41 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeDllMainSet()
 	{
-		int result;
-		if (__native_dllmain_reason == uint.MaxValue)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-
-		return (byte)result != 0;
+		return __native_dllmain_reason != uint.MaxValue;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessAttach()
 	{
-		return (byte)(__native_dllmain_reason == 1u ? 1 : 0) != 0;
+		return __native_dllmain_reason == 1u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsProcessDetach()
 	{
-		return (byte)(__native_dllmain_reason == 0u ? 1 : 0) != 0;
+		return __native_dllmain_reason == 0u;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsVcclritReasonSet()
 	{
-		int result;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-
-		return (byte)result != 0;
+		return __native_vcclrit_reason != uint.MaxValue;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsOtherDllMainReason()
 	{
-		int dllMainSet;
 		if (__native_dllmain_reason == uint.MaxValue)
 		{
-			dllMainSet = 0;
-		}
-		else
-		{
-			dllMainSet = 1;
+			return true;
 		}
 
-		if ((byte)dllMainSet == 0)
+		if (__native_vcclrit_reason != uint.MaxValue)
 		{
 			return true;
 		}
 
-		int vcclritSet;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			vcclritSet = 0;
-		}
-		else
-		{
-			vcclritSet = 1;
-		}
-
-		if ((byte)vcclritSet != 0)
-		{
-			return true;
-		}
-
-		int result;
-		if ((byte)(__native_dllmain_reason == 1u ? 1 : 0) == 0 && (byte)(__native_dllmain_reason == 0u ? 1 : 0) == 0)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-
-		return (byte)result != 0;
+		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
 	}
 
 	internal unsafe static int KeepAliveCookie(void* cookie)
@@ -332,17 +282,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsCleanupPending()
 	{
-		int result;
-		if (NeedsDefaultDomainInit() && !DefaultDomainInitialized || NeedsNativeInit() && !NativeInitialized && (int)__native_startup_state == 0)
-		{
-			result = 1;
-		}
-		else
-		{
-			result = 0;
-		}
-
-		return (byte)result != 0;
+		return NeedsDefaultDomainInit() && !DefaultDomainInitialized || NeedsNativeInit() && !NativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -411,7 +351,7 @@ internal partial class Module1
 		if (NativeStartupOwned)
 		{
 			_cexit();
-			__native_startup_state = (__enative_startup_state)0;
+			__native_startup_state = __enative_startup_state.__uninitialized;
 			NativeStartupOwned = false;
 		}
 		NativeInitialized = false;
@@ -426,7 +366,7 @@ internal partial class Module1
 		{
 			bool lastReference = Interlocked.Decrement(ref ModuleRefCount) == 0;
 			_app_exit_callback();
-			if ((byte)(lastReference ? 1 : 0) != 0)
+			if (lastReference)
 			{
 				CleanupDefaultDomain();
 			}
@@ -439,7 +379,7 @@ internal partial class Module1
 	{
 		try
 		{
-			bool lastReference = (byte)(Interlocked.Decrement(ref ModuleRefCount) == 0 ? 1 : 0) != 0;
+			bool lastReference = Interlocked.Decrement(ref ModuleRefCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -561,16 +501,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasStoredValue()
 	{
-		int hasValue;
-		if (GetStoredValue() == null)
-		{
-			hasValue = 0;
-		}
-		else
-		{
-			hasValue = 1;
-		}
-		return (byte)hasValue != 0;
+		return GetStoredValue() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -658,9 +589,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool expected = true;
 		int result = 0;
-		if (EnsureStoredValue() == expected)
+		if (EnsureStoredValue())
 		{
 			IntPtr block = Marshal.AllocHGlobal(128);
 			OnExitBegin = (delegate*<void>*)_encode_pointer(block.ToPointer());
@@ -675,8 +605,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool expected = true;
-		if (EnsureStoredValue() == expected)
+		if (EnsureStoredValue())
 		{
 			IntPtr block = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(block.ToPointer());
@@ -731,20 +660,18 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WriteDetailedLog(CTVTDetailedLog* log)
 	{
-		bool flag = false;
-		bool result;
+		bool written = false;
 		uint lastError = GetLastError();
 		if (PrepareLogging((CTVTLogging*)log, (CTVTDetailedLogData*)((System.UIntPtr)log + 20).ToPointer()))
 		{
-			flag = WriteLoggingOutput((CTVTLoggingOutput*)((System.UIntPtr)log + 12).ToPointer(), *(ushort*)((System.UIntPtr)log + 6).ToPointer(), (CTVTDetailedLogData*)((System.UIntPtr)log + 20).ToPointer());
+			written = WriteLoggingOutput((CTVTLoggingOutput*)((System.UIntPtr)log + 12).ToPointer(), *(ushort*)((System.UIntPtr)log + 6).ToPointer(), (CTVTDetailedLogData*)((System.UIntPtr)log + 20).ToPointer());
 		}
-		if (flag)
+		if (written)
 		{
 			*(sbyte*)((System.UIntPtr)log + 10).ToPointer() = 1;
 		}
 		SetLastError(lastError);
-		result = flag;
-		return result;
+		return written;
 	}
 
 	internal unsafe static void SetDetailedLogPassFail(CTVTDetailedLog* log, [MarshalAs(UnmanagedType.U1)] bool bPassFail)
