@@ -67,7 +67,7 @@ internal partial class Module1
 
 	internal unsafe static void InitializeModuleCore(CrtSupport.LanguageSupport* support)
 	{
-		OnModuleLoadFailedInit(support);
+		InitializeDefaultDomainStep(support);
 		__native_startup_state = __enative_startup_state.__initializing;
 		__native_startup_state = __enative_startup_state.__initialized;
 		NativeInitialized = true;
@@ -76,7 +76,7 @@ internal partial class Module1
 		_initatexit_app_domain();
 		AppExitEnabled = 1;
 		ModuleInitialized = true;
-		OnRegisterUnloadEventsFailed(support);
+		RegisterUnloadEventsStep(support);
 	}
 
 	internal unsafe static void InitializeDefaultDomain()

@@ -326,14 +326,14 @@ internal partial class Module1
 		LoadProgressState = (CrtSupport.Progress.State)0;
 	}
 
-	internal unsafe static void OnModuleLoadFailedInit(CrtSupport.LanguageSupport* support)
+	internal unsafe static void InitializeDefaultDomainStep(CrtSupport.LanguageSupport* support)
 	{
 		SetHandleTarget((NativeHandleSlot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		InitializeDefaultDomain();
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void OnRegisterUnloadEventsFailed(CrtSupport.LanguageSupport* support)
+	internal unsafe static void RegisterUnloadEventsStep(CrtSupport.LanguageSupport* support)
 	{
 		SetHandleTarget((NativeHandleSlot*)support, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(OnAppDomainUnload);
