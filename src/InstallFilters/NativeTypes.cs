@@ -340,7 +340,7 @@ internal struct CTVTSpecialLogEntry
 {
 }
 
-internal struct CTVTLogException1
+internal struct CTVTLogException
 {
 }
 

@@ -701,7 +701,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void LogException(CTVTLogException1* exception)
+	internal unsafe static void LogException(CTVTLogException* exception)
 	{
 		DestroyDetailedLog((CTVTDetailedLog*)exception);
 	}
@@ -713,22 +713,22 @@ internal partial class Module1
 
 	internal unsafe static void LogUnhandledException(CTVTUnhandledExceptionException* exception)
 	{
-		LogException((CTVTLogException1*)exception);
+		LogException((CTVTLogException*)exception);
 	}
 
 	internal unsafe static void LogMemAllocException(CTVTMemAllocException* exception)
 	{
-		LogException((CTVTLogException1*)exception);
+		LogException((CTVTLogException*)exception);
 	}
 
 	internal unsafe static void LogMemoryCopyException(CTVTMemoryCopyException* exception)
 	{
-		LogException((CTVTLogException1*)exception);
+		LogException((CTVTLogException*)exception);
 	}
 
 	internal unsafe static void LogMemorySetException(CTVTMemorySetException* exception)
 	{
-		LogException((CTVTLogException1*)exception);
+		LogException((CTVTLogException*)exception);
 	}
 
 	internal unsafe static void LogMemDestroyFailWarning(CMemDestroyFailWarning* warning)
@@ -738,7 +738,7 @@ internal partial class Module1
 
 	internal unsafe static void LogBufferInitException(CTVTBufferInitException* exception)
 	{
-		LogException((CTVTLogException1*)exception);
+		LogException((CTVTLogException*)exception);
 	}
 
 	internal unsafe static CPwmApplicationStringsParams.ST_GET_APPLICATION_STRINGS_OUTPUT_PARAMS* GetApplicationStringsOutput(CPwmApplicationStringsParams* parameters)
