@@ -2,7 +2,7 @@ using System.Reflection;
 using Evritra.PasswordManager.UI;
 using Xunit;
 
-// Jobs 4, 5 and 7: dialog slots, dialog parameters and method pointers, with native memory from Module1.@new
+// Dialog slots, dialog parameters and method pointers, with native memory from Module1.@new
 // as the host's.
 public class DialogTests
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// Job 6: detailed logging, with records built in memory from Module1.@new as the host builds them.
+// Detailed logging, with records built in memory from Module1.@new as the host builds them.
 public class LoggingTests
 {
 	private static unsafe CTVTDetailedLog* NewRecord(ushort outputMask, string message)

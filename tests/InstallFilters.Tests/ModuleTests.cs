@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1 to 3: the module's start, its unload and its lock, through Module1 as the start joins it.
+// The module's start, its unload and its lock, through Module1 as the start joins it.
 public class ModuleTests
 {
 	[Fact]
