@@ -260,17 +260,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsOtherDllMainReason()
 	{
-		if (__native_dllmain_reason == uint.MaxValue)
+		if (!IsNativeDllMainSet())
 		{
 			return true;
 		}
 
-		if (__native_vcclrit_reason != uint.MaxValue)
+		if (IsVcclritReasonSet())
 		{
 			return true;
 		}
 
-		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
+		return !IsProcessAttach() && !IsProcessDetach();
 	}
 
 	internal unsafe static int KeepAliveCookie(void* cookie)
